@@ -42,7 +42,7 @@ namespace win8startmenu
 
             //初始化套接字
             IPEndPoint iep;//IP地址端口号建立端点
-            iep = new IPEndPoint(IPAddress.Parse("203.0.113.10"), 56213);
+            iep = new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.server), 56213);
             try{
             
                 socket.Connect(iep);
@@ -101,9 +101,12 @@ namespace win8startmenu
                 {
                     byte[] data = new byte[8192];
                     int len = socket.Receive(data);
+                    if (len == 0) { throw new SocketException(); }//服务器断开连接
                     string ts = Encoding.UTF8.GetString(data, 0, len);
                     Console.WriteLine(ts.StartsWith("sflcpwd") ? "sflcpwd" : ts);
                     string[] msgs = Regex.Split(ts, "&&");
+                    this.Invoke((MethodInvoker)delegate//界面只在界面线程中更改
+                    {
                     //版本更新信息传回
                     try
                     {
@@ -255,6 +258,7 @@ namespace win8startmenu
                         }
                     }
                     catch { }
+                    });
 
 
                     
@@ -262,7 +266,7 @@ namespace win8startmenu
                 catch
                 {
                     IPEndPoint ipep;//IP地址端口号建立端点
-                    ipep = new IPEndPoint(IPAddress.Parse("203.0.113.10"), 56213);
+                    ipep = new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.server), 56213);
                     Thread recontact = new Thread(recon);//新开线程用于连接
                     recontact.Start(ipep);
                     break;
@@ -330,11 +334,11 @@ namespace win8startmenu
         private void showmenu()//弹出界面
         {
      
-            frm2.listView1.Left = -frm2.listView1.Width;
+            this.Invoke((MethodInvoker)delegate { frm2.listView1.Left = -frm2.listView1.Width; });
             while (frm2.Top >= SystemInformation.WorkingArea.Height - 47 - frm2.Height)
-            { frm2.Top -= 2; }
+            { this.Invoke((MethodInvoker)delegate { frm2.Top -= 2; }); }
             while (frm2.listView1.Left <= 13)
-            { frm2.listView1.Left += 2; }
+            { this.Invoke((MethodInvoker)delegate { frm2.listView1.Left += 2; }); }
 
             thS.Abort();
         }
@@ -342,8 +346,8 @@ namespace win8startmenu
         {
           
             while (frm2.Top <= ((this.Top + this.Height)))
-            { frm2.Top += 2; }
-            frm2.Hide();
+            { this.Invoke((MethodInvoker)delegate { frm2.Top += 2; }); }
+            this.Invoke((MethodInvoker)delegate { frm2.Hide(); });
             thS.Abort();
         }
 
@@ -354,6 +358,8 @@ namespace win8startmenu
 
         private void pictureBox1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
+            move = !move;
+            timer2.Enabled = move;
 
         }
 

@@ -47,13 +47,13 @@ namespace win8startmenu
 
 		private void open()
 		{
-			base.Height = 0;
+			this.Invoke((MethodInvoker)delegate { base.Height = 0; });
 			// Grows 12px every 20ms: 0, 12, …, 156, 168, so it stops at 168 after 14 steps, about
 			// 280ms.
 			while (base.Height <= 159)
 			{
 				System.Threading.Thread.Sleep(20);
-				base.Height += 12;
+				this.Invoke((MethodInvoker)delegate { base.Height += 12; });
 			}
 		}
 
@@ -68,7 +68,7 @@ namespace win8startmenu
 			this.skinTextBox2.BackColor = Color.Red;
 		}
 
-		private void skinTextBox1_textchange(object sender, PaintEventArgs e)
+		private void skinTextBox1_textchange(object sender, EventArgs e)
 		{
 			// The first call only clears the flag so the random-name hint stays; every later call
 			// hides it.
@@ -153,6 +153,7 @@ namespace win8startmenu
 			this.skinTextBox1.WaterColor = Color.FromArgb(127, 127, 127);
 			this.skinTextBox1.WaterText = "";
 			this.skinTextBox1.WordWrap = true;
+			this.skinTextBox1.TextChanged += new EventHandler(this.skinTextBox1_textchange);
 			this.skinTextBox2.BackColor = Color.FromArgb(230, 230, 230);
 			this.skinTextBox2.DownBack = null;
 			this.skinTextBox2.Icon = null;
