@@ -38,7 +38,6 @@ namespace server
 		public Server(int latest)
 		{
 			this.latest = latest;
-			listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
 		}
 
 		public static void Main(string[] args)
