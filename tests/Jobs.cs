@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -94,14 +95,20 @@ namespace tests
             Restart(2016);
         }
 
-        /// <summary>Stops the server and, after the program has tried in vain for a while, starts a new one with the same accounts.</summary>
+        /// <summary>
+        /// Stops the server and, after the program has tried in vain for a while, starts a new one
+        /// with the same accounts; waits until the program has linked to it.
+        /// </summary>
         void Restart(int latest)
         {
+            Func<Socket> link = () => (Socket)typeof(Form1).GetField("socket", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Socket old = link();
             Server next = new Server(latest);
             app.server.Accounts.ToList().ForEach(a => next.Accounts.Add(a.Key, a.Value));
             app.server.Stop();
             Thread.Sleep(200);
             (app.server = next).Start();
+            Until(() => link() != old && link().Connected);
         }
 
         [Fact]
