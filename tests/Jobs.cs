@@ -79,7 +79,7 @@ namespace tests
         {
             Assert.IsType<welcome>(app.FirstGreeting);
             Assert.False(new Settings().firsttime);
-            AppDomain later = AppDomain.CreateDomain("later start", null, AppDomain.CurrentDomain.SetupInformation);
+            AppDomain later = AppDomain.CreateDomain(AppDomain.CurrentDomain.FriendlyName, null, AppDomain.CurrentDomain.SetupInformation);
             later.DoCallBack(LaterStart);
             Assert.Equal(nameof(welcome2), later.GetData("greeting"));
         }
