@@ -86,6 +86,7 @@ namespace win8startmenu
                 }
                 catch
                 {
+                    socket.Close();
                     Console.WriteLine("重新连接中");
 
                     continue;
@@ -105,7 +106,7 @@ namespace win8startmenu
                     string ts = Encoding.UTF8.GetString(data, 0, len);
                     Console.WriteLine(ts.StartsWith("sflcpwd") ? "sflcpwd" : ts);
                     string[] msgs = Regex.Split(ts, "&&");
-                    this.Invoke((MethodInvoker)delegate//界面只在界面线程中更改
+                    this.BeginInvoke((MethodInvoker)delegate//界面只在界面线程中更改，对话框不阻塞接收
                     {
                     //版本更新信息传回
                     try
@@ -265,6 +266,7 @@ namespace win8startmenu
                 }
                 catch
                 {
+                    socket.Close();
                     IPEndPoint ipep;//IP地址端口号建立端点
                     ipep = new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.server), 56213);
                     Thread recontact = new Thread(recon);//新开线程用于连接
@@ -340,7 +342,7 @@ namespace win8startmenu
             while (frm2.listView1.Left <= 13)
             { this.Invoke((MethodInvoker)delegate { frm2.listView1.Left += 2; }); }
 
-            thS.Abort();
+            Thread.CurrentThread.Abort();
         }
         private void hidemenu()//隐藏界面
         {
@@ -348,7 +350,7 @@ namespace win8startmenu
             while (frm2.Top <= ((this.Top + this.Height)))
             { this.Invoke((MethodInvoker)delegate { frm2.Top += 2; }); }
             this.Invoke((MethodInvoker)delegate { frm2.Hide(); });
-            thS.Abort();
+            Thread.CurrentThread.Abort();
         }
 
         private void timer1_Tick(object sender, EventArgs e)

@@ -47,13 +47,19 @@ namespace win8startmenu
 
 		private void open()
 		{
-			this.Invoke((MethodInvoker)delegate { base.Height = 0; });
-			// Grows 12px every 20ms: 0, 12, …, 156, 168, so it stops at 168 after 14 steps, about
-			// 280ms.
-			while (base.Height <= 159)
+			try
 			{
-				System.Threading.Thread.Sleep(20);
-				this.Invoke((MethodInvoker)delegate { base.Height += 12; });
+				this.Invoke((MethodInvoker)delegate { base.Height = 0; });
+				// Grows 12px every 20ms: 0, 12, …, 156, 168, so it stops at 168 after 14 steps, about
+				// 280ms.
+				while (base.Height <= 159)
+				{
+					System.Threading.Thread.Sleep(20);
+					this.Invoke((MethodInvoker)delegate { base.Height += 12; });
+				}
+			}
+			catch (InvalidOperationException)//窗口在展开时已关闭
+			{
 			}
 		}
 

@@ -43,6 +43,8 @@ namespace tests
             Settings.Default.firsttime = true;
             server.Start();
             FirstGreeting = Start();
+            // Form1 turns this check off; on, a control changed off the UI thread fails its test.
+            Control.CheckForIllegalCrossThreadCalls = true;
         }
 
         /// <summary>Runs Program.Main on a UI thread; closes the greeting it shows and returns it.</summary>

@@ -138,7 +138,7 @@ namespace tests
         {
             reg old = Form1.acc.accsetup;
             Click(Menu.skinButton2);
-            Until(() => Form1.acc.accsetup != old && Form1.acc.accsetup.Visible);
+            Until(() => Form1.acc.accsetup != old && Form1.acc.accsetup.Visible && Form1.acc.accsetup.Height > 159);
             return Form1.acc.accsetup;
         }
 
@@ -264,6 +264,8 @@ namespace tests
             app.server.Broadcast("message&&标题&&内容&&管理员&&");
             Form message = Wait(f => f.GetType() == typeof(win8startmenu.Message));
             Assert.Equal("标题 内容 管理员", string.Join(" ", message.Text, Find<Label>(message, "label1").Text, Find<Label>(message, "label2").Text));
+            app.server.Broadcast("message&&又一条&&内容&&管理员&&");
+            Click(Find<Button>(Wait(f => f.Text == "又一条"), "button1"));
             Click(Find<Button>(message, "button1"));
             Until(() => !message.Visible);
         }
