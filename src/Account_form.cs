@@ -52,7 +52,7 @@ namespace win8startmenu
 		private void Account_form_Load(object sender, EventArgs e)
 		{
 			//请求排行榜和个人情况
-			Form1.sendmsg("sort&&" + Form1.acc.GetNmAndPazwrdincode() + "&&");
+			Form1.sendmsg("sort&&" + Form1.acc.GetNameAndPassword() + "&&");
 		}
 
 		private void skinButton1_Click(object sender, EventArgs e)//修改密码
@@ -68,7 +68,7 @@ namespace win8startmenu
 
 		private void skinButton2_Click(object sender, EventArgs e)//积分兑换
 		{
-			Form1.sendmsg("exchange&&" + Form1.acc.GetNmAndPazwrdincode() + "&&");
+			Form1.sendmsg("exchange&&" + Form1.acc.GetNameAndPassword() + "&&");
 		}
 
 		private void InitializeComponent()

@@ -386,12 +386,12 @@ namespace win8startmenu
         private static void Client_timer_Elapesd(object sender, ElapsedEventArgs e)  
         {
             //检测积分，不返回
-            sendmsg("score&&" + acc.GetNmAndPazwrdincode() + "&&");
+            sendmsg("score&&" + acc.GetNameAndPassword() + "&&");
         }
         private void refreshpoint()
         {
             //刷新积分，返回
-            sendmsg("rpt&&" + acc.GetNmAndPazwrdincode() + "&&");//打开界面后立刻刷新
+            sendmsg("rpt&&" + acc.GetNameAndPassword() + "&&");//打开界面后立刻刷新
         }
 
         /// <summary>

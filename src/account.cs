@@ -32,7 +32,7 @@ namespace win8startmenu
             return accountname;
         }
 
-        public string GetNmAndPazwrdincode()
+        public string GetNameAndPassword()
         {
             return accountname + "&&" + password;
         }
