@@ -301,7 +301,7 @@ namespace win8startmenu
             pictureBox1.Image = Properties.Resources.winb2;
         }
 
-        private void pictureBox1_Mousedown(object sender, MouseEventArgs e)//MouseDown事件
+        private void pictureBox1_MouseDown(object sender, MouseEventArgs e)//MouseDown事件
         {
 
             pictureBox1.Image = Properties.Resources.winb3;
@@ -379,11 +379,11 @@ namespace win8startmenu
             if(Client_timer.Enabled == false)
             { //每隔30分钟检测一次
                 Client_timer.Interval = 1800000;
-                Client_timer.Elapsed += new ElapsedEventHandler(Client_timer_Elapesd);
+                Client_timer.Elapsed += new ElapsedEventHandler(Client_timer_Elapsed);
                 Client_timer.Start();
             }
         }
-        private static void Client_timer_Elapesd(object sender, ElapsedEventArgs e)  
+        private static void Client_timer_Elapsed(object sender, ElapsedEventArgs e)  
         {
             //检测积分，不返回
             sendmsg("score&&" + acc.GetNameAndPassword() + "&&");
