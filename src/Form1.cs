@@ -281,8 +281,7 @@ namespace win8startmenu
         public static void sendmsg(string msg)
         {
             try{
-            byte[] buf = new byte[1024 * 1024 * 10];//10M数据大小
-            buf = Encoding.UTF8.GetBytes(msg);
+            byte[] buf = Encoding.UTF8.GetBytes(msg);
             socket.Send(buf);
             }catch{ }
         }
