@@ -4,7 +4,6 @@ using CCWin.SkinControl;
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace win8startmenu
