@@ -341,7 +341,6 @@ namespace win8startmenu
             while (frm2.listView1.Left <= 13)
             { this.Invoke((MethodInvoker)delegate { frm2.listView1.Left += 2; }); }
 
-            Thread.CurrentThread.Abort();
         }
         private void hidemenu()//隐藏界面
         {
@@ -349,7 +348,6 @@ namespace win8startmenu
             while (frm2.Top <= ((this.Top + this.Height)))
             { this.Invoke((MethodInvoker)delegate { frm2.Top += 2; }); }
             this.Invoke((MethodInvoker)delegate { frm2.Hide(); });
-            Thread.CurrentThread.Abort();
         }
 
         private void timer1_Tick(object sender, EventArgs e)
